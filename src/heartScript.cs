@@ -1,0 +1,38 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+/// <summary>
+/// Heart pickup: touching the player adds to the shared heart count and removes the heart after 0.3
+/// seconds.
+/// </summary>
+public class heartScript : MonoBehaviour {
+    private heartpickHolder hph;
+    float timer = 0.3f;
+    private AudioSource heartsound;
+    // Use this for initialization
+    void Start () {
+        hph = GameObject.FindGameObjectWithTag("pick").GetComponent<heartpickHolder>();
+        heartsound = GetComponent<AudioSource>();
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+	}
+    /// <summary>
+    /// The collider stays on during the 0.3 second delay, so a second touch can count the heart
+    /// again.
+    /// </summary>
+    void OnTriggerEnter2D(Collider2D col)
+    {
+        if (col.gameObject.tag == "Player")
+        {
+            // The short delay before Destroy lets the pickup sound start from this object.
+            heartsound.Play();
+            hph.CountingHearts();
+            Destroy(this.gameObject, timer);
+            
+        }
+    }
+}
