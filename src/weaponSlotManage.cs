@@ -412,7 +412,7 @@ public class weaponSlotManage : MonoBehaviour
         {
             Vector3 shough = transform.parent.localScale.x == 1 ? Vector3.zero : Vector3.forward * 180;
             // The main gun never decrements ammo, so it is always available as the fallback.
-            if (wpn.gunModes == weaponMain.Modes.MainGun)
+            if (wpn.gunModes == weaponMain.Modes.main)
             {
                 GameObject bullet = Instantiate(wpn.bullets,transform.parent.TransformPoint(2.15f, 0.25f, 0), Quaternion.Euler(shough));
                 timebtweenShots = 0.2222f;
