@@ -962,12 +962,12 @@ public class UpgradeButton : MonoBehaviour
                 PlayerPrefs.SetInt("Moshisave", oshiCount[i]);
             }
             //--O--
-            for (int i = 0; i < 5; i++)
+            for (int i = 0; i < 1; i++)
             {
                 PlayerPrefs.SetInt("Moshisave", oshiCount[i]);
                 PlayerPrefs.SetInt("oi", weaponSlotManage.MaxoshiBull);
-                // Ammo capacity rises only on levels 1, 3 and 5: +5, +2 and +2 per matching pass.
-                // Levels 2 and 4 change only the indicators.
+                // Ammo capacity rises only on levels 1, 3 and 5: +5, +2 and +2, once a purchase, so
+                // only the first of the equal slots is read. Levels 2 and 4 change only the indicators.
                 if (oshiCount[i] == 1)
                 {
                     MoshiImg1.SetActive(true);
@@ -1030,7 +1030,7 @@ public class UpgradeButton : MonoBehaviour
                 PlayerPrefs.SetInt("MknowgunSave", knowgunCount[i]);
                 PlayerPrefs.SetInt("kn", weaponSlotManage.MaxknowgunBull);
             }
-            for (int i = 0; i < 5; i++)
+            for (int i = 0; i < 1; i++)
             {
                 PlayerPrefs.SetInt("MknowgunSave", knowgunCount[i]);
                 if (knowgunCount[i] == 1)
@@ -1096,12 +1096,10 @@ public class UpgradeButton : MonoBehaviour
                 PlayerPrefs.SetInt("rf", weaponSlotManage.MaxrifleBull);
 
             }
-            for (int i = 0; i < 5; i++)
+            for (int i = 0; i < 1; i++)
             {
                 if (rifleCount[i] == 1)
                 {
-                    // Here the limit is written to PlayerPrefs before the += below, not after as
-                    // in the O and KG methods.
                     PlayerPrefs.SetInt("rf", weaponSlotManage.MaxrifleBull);
                     Mrifle1.SetActive(true);
                     weaponSlotManage.MaxrifleBull += 5;
@@ -1144,14 +1142,14 @@ public class UpgradeButton : MonoBehaviour
 
                 }
             }
+            PlayerPrefs.SetInt("rf", weaponSlotManage.MaxrifleBull);
         }
 
     }
     //--SG--
     public void mShotgun()
     {
-        // Same flow for the shotgun ammo upgrade, saved under "sh". As with the rifle, each SetInt
-        // comes before its +=.
+        // Same flow for the shotgun ammo upgrade, saved under "sh".
         if (heartpickHolder.count > shotgunmag || heartpickHolder.count == shotgunmag)
         {
             heartpickHolder.count -= 100;
@@ -1162,7 +1160,7 @@ public class UpgradeButton : MonoBehaviour
                 PlayerPrefs.SetInt("sh", weaponSlotManage.MaxshotgunBull);
 
             }
-            for (int i = 0; i < 5; i++)
+            for (int i = 0; i < 1; i++)
             {
                 if (shotgunCount[i] == 1)
                 {
@@ -1208,13 +1206,13 @@ public class UpgradeButton : MonoBehaviour
 
                 }
             }
+            PlayerPrefs.SetInt("sh", weaponSlotManage.MaxshotgunBull);
         }
     }
     //--MG--
     public void mMachinegun()
     {
-        // Same flow for the machine gun ammo upgrade, saved under "mc". As with the rifle, each
-        // SetInt comes before its +=.
+        // Same flow for the machine gun ammo upgrade, saved under "mc".
         if (heartpickHolder.count > machinegunmag || heartpickHolder.count == machinegunmag)
         {
             heartpickHolder.count -= 100;
@@ -1225,7 +1223,7 @@ public class UpgradeButton : MonoBehaviour
                 PlayerPrefs.SetInt("mc", weaponSlotManage.MaxmachineGunBull);
 
             }
-            for (int i = 0; i < 5; i++)
+            for (int i = 0; i < 1; i++)
             {
                 if (machineCount[i] == 1)
                 {
@@ -1271,6 +1269,7 @@ public class UpgradeButton : MonoBehaviour
 
                 }
             }
+            PlayerPrefs.SetInt("mc", weaponSlotManage.MaxmachineGunBull);
         }
     }
 
