@@ -200,6 +200,7 @@ public class Du30main : MonoBehaviour
         // Bar width is the life fraction; for example, 150 of 300 gives scale x 0.5.
         float calcHealth = curLife / maxLife;
         setHealth(calcHealth);
+        GameOverAds();
     }
 
     void GameOverAds()

@@ -107,6 +107,13 @@ public class weaponSlotManage : MonoBehaviour
         GetComponent<SpriteRenderer>().sprite = wpn.sprite;
 
         Sound = GetComponent<AudioSource>();
+        // The saved maxima are read before the counts below are filled, so a saved value takes
+        // effect at the first fill. Keys fall back to the current static value when nothing is saved.
+        MaxoshiBull = PlayerPrefs.GetInt("oi",MaxoshiBull);
+        MaxknowgunBull = PlayerPrefs.GetInt("kn",MaxknowgunBull);
+        MaxmachineGunBull = PlayerPrefs.GetInt("mc",MaxmachineGunBull);
+        MaxrifleBull = PlayerPrefs.GetInt("rf",MaxrifleBull);
+        MaxshotgunBull = PlayerPrefs.GetInt("sh",MaxshotgunBull);
         #region machine
         //machine full bull
         CurrmachinegunBull = MaxmachineGunBull;
@@ -151,14 +158,6 @@ public class weaponSlotManage : MonoBehaviour
         timeToshowrifle.text = "" + rifletimer;
         #endregion
 
-        // The saved maxima are read only after the counts above were filled, so a saved value
-        // takes effect at the next refill, not at the first fill. Keys fall back to the current
-        // static value when nothing is saved.
-        MaxoshiBull = PlayerPrefs.GetInt("oi",MaxoshiBull);
-        MaxknowgunBull = PlayerPrefs.GetInt("kn",MaxknowgunBull);
-        MaxmachineGunBull = PlayerPrefs.GetInt("mc",MaxmachineGunBull);
-        MaxrifleBull = PlayerPrefs.GetInt("rf",MaxrifleBull);
-        MaxshotgunBull = PlayerPrefs.GetInt("sh",MaxshotgunBull);
 
 
     }

@@ -5,6 +5,7 @@ using admob;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
+using static Level;
 
 public class MapTests : SceneTest
 {
@@ -17,8 +18,8 @@ public class MapTests : SceneTest
 
         var map = Add<scanManger>("scanManger");
         map.ads = ads;
-        map.scan = Hidden("scan");
-        map.lvls = new[] { Make("lvl1"), Hidden("lvl2"), Hidden("lvl3") };
+        map.scan = Make("scan", active: false);
+        map.lvls = new[] { Make("lvl1"), Make("lvl2", active: false), Make("lvl3", active: false) };
         Engine.Step();
         Assert.Equal(shown + 1, Admob.Instance().interstitialsShown);
 
@@ -51,7 +52,7 @@ public class MapTests : SceneTest
     {
         var prompt = Add<rate>("rate");
         prompt.popUpWindow = Make("popUp");
-        prompt.panelUpgrade = Hidden("panelUpgrade");
+        prompt.panelUpgrade = Make("panelUpgrade", active: false);
         Engine.Run(9.9f);
         Assert.False(prompt.popUpWindow.activeSelf);
         Engine.Run(0.2f);
@@ -81,7 +82,7 @@ public class MapTests : SceneTest
     {
         var shop = Add<UpgradeButton>("UpgradeButton");
         foreach (var f in typeof(UpgradeButton).GetFields())
-            if (f.FieldType == typeof(GameObject)) f.SetValue(shop, f.Name.EndsWith("Btn") ? Make(f.Name) : Hidden(f.Name));
+            if (f.FieldType == typeof(GameObject)) f.SetValue(shop, f.Name.EndsWith("Btn") ? Make(f.Name) : Make(f.Name, active: false));
             else if (f.FieldType == typeof(int[])) f.SetValue(shop, new int[5]);
         return shop;
     }

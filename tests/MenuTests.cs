@@ -2,6 +2,7 @@ using admob;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
+using static Level;
 
 public class MenuTests : SceneTest
 {
@@ -19,7 +20,7 @@ public class MenuTests : SceneTest
     public void MenuButtonsSwapInfoAndParticlesOpenPagesLoadTheMapAndEscapeQuits()
     {
         var home = Add<btnHome>("btnHome");
-        home.panelInfo = Hidden("panelInfo");
+        home.panelInfo = Make("panelInfo", active: false);
         home.particle = Make("particle");
         Engine.Step();
 

@@ -61,8 +61,11 @@ namespace UnityEngine
                 Call(mb, "Start");
                 Call(mb, "OnBecameVisible");
             }
-            Send("FixedUpdate");
-            Physics();
+            if (Time.deltaTime > 0)
+            {
+                Send("FixedUpdate");
+                Physics();
+            }
             Send("Update");
             foreach (var t in invokes.Where(t => t.at <= now).OrderBy(t => t.at).ToList())
             {

@@ -1,0 +1,2 @@
+using UnityEngine;
+System.Console.WriteLine("placeholder");
