@@ -141,7 +141,7 @@ public static class Level
 
     public static GameObject Heart()
     {
-        var heart = Engine.Prefab(Make("heart"));
+        var heart = Engine.Prefab(Make("heart", "heart"));
         heart.AddComponent<AudioSource>();
         Box<Collider2D>(heart, 1, 1);
         heart.AddComponent<heartScript>();

@@ -133,6 +133,10 @@ public class boss4 : MonoBehaviour
 
 
 
+        if (other.gameObject.tag == "Player")
+        {
+            hitPlayer = true;
+        }
         if (other.gameObject.tag == "shotgunbullet")
         {
 

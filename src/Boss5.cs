@@ -119,6 +119,10 @@ public class boss5 : MonoBehaviour
                 win = true;
             }
         }
+        if (other.gameObject.tag == "Player")
+        {
+            hitPlayer = true;
+        }
         if (other.gameObject.tag == "shotgunbullet")
         {
 

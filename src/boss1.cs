@@ -113,6 +113,10 @@ public class boss1 : MonoBehaviour {
                 win = true;
             }
         }
+        if (other.gameObject.tag == "Player")
+        {
+            hitPlayer = true;
+        }
         if (other.gameObject.tag == "shotgunbullet")
         {
             DicreseHealth();

@@ -112,6 +112,10 @@ public class boss2 : MonoBehaviour {
                 win = true;
             }
         }
+        if (other.gameObject.tag == "Player")
+        {
+            hitPlayer = true;
+        }
         if (other.gameObject.tag == "shotgunbullet")
         {
             DicreseHealth();

@@ -109,6 +109,10 @@ public class boss3 : MonoBehaviour {
                 win = true;
             }
         }
+        if (other.gameObject.tag == "Player")
+        {
+            hitPlayer = true;
+        }
         if (other.gameObject.tag == "shotgunbullet")
         {
             DicreseHealth();

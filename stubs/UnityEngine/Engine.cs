@@ -12,7 +12,8 @@ namespace UnityEngine
 {
     public static class Engine
     {
-        public const float FrameLength = 0.02f;
+        const double Frame = 0.02;
+        public const float FrameLength = (float)Frame;
         public static int frameCount;
         internal static double now;
         internal static readonly List<GameObject> objects = new List<GameObject>();
@@ -52,7 +53,7 @@ namespace UnityEngine
         {
             frameCount++;
             Time.deltaTime = FrameLength * Time.timeScale;
-            now += Time.deltaTime;
+            now += Frame * Time.timeScale;
             Input.NextFrame();
             foreach (var mb in Scripts(false)) Awake(mb);
             foreach (var mb in Scripts(true).Where(m => !m.started))
@@ -124,9 +125,9 @@ namespace UnityEngine
                         touching.Add((colliders[i], colliders[j]));
             var old = contacts;
             contacts = touching;
-            foreach (var (a, b) in old.Except(touching)) { SendTo(a, "OnTriggerExit2D", b); SendTo(b, "OnTriggerExit2D", a); }
+            foreach (var (a, b) in touching.Intersect(old)) { SendTo(a, "OnTriggerStay2D", b); SendTo(b, "OnTriggerStay2D", a); }
             foreach (var (a, b) in touching.Except(old)) { SendTo(a, "OnTriggerEnter2D", b); SendTo(b, "OnTriggerEnter2D", a); }
-            foreach (var (a, b) in touching) { SendTo(a, "OnTriggerStay2D", b); SendTo(b, "OnTriggerStay2D", a); }
+            foreach (var (a, b) in old.Except(touching)) { SendTo(a, "OnTriggerExit2D", b); SendTo(b, "OnTriggerExit2D", a); }
         }
 
         static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
