@@ -6,13 +6,6 @@ using static Level;
 
 public class EnemyTests : SceneTest
 {
-    static GameObject Toucher(string name, string tag, float x, float width = 2)
-    {
-        var go = Make(name, tag, null, x);
-        Box<Collider2D>(go, width, 4);
-        return go;
-    }
-
     /// <summary>A bullet that flies into the target; returns in the frame it ends there.</summary>
     static void Shoot(GameObject target, string tag)
     {

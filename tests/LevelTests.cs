@@ -6,13 +6,6 @@ using static Level;
 
 public class LevelTests : SceneTest
 {
-    static GameObject Toucher(string name, string tag, float x)
-    {
-        var go = Make(name, tag, null, x);
-        Box<Collider2D>(go, 2, 4);
-        return go;
-    }
-
     [Fact]
     public void SpawnersPutARandomEnemyAtARandomPointEachDelayAShieldEachSeventySecondsAndFogThatDrifts()
     {

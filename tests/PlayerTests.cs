@@ -8,13 +8,6 @@ using static Level;
 
 public class PlayerTests : SceneTest
 {
-    static GameObject Toucher(string tag, float x)
-    {
-        var go = Make(tag, tag, null, x);
-        Box<Collider2D>(go, 2, 4);
-        return go;
-    }
-
     [Fact]
     public void ArrowsAndWalkButtonsMoveAndTurnThePlayerInsideTheLevel()
     {
@@ -52,7 +45,7 @@ public class PlayerTests : SceneTest
         Engine.Step();
         int shown = Admob.Instance().interstitialsShown;
         var du = Player(ads, 30);
-        var boss = Toucher("bosses", 30);
+        var boss = Toucher("bosses", "bosses", 30);
         Engine.Run(1);
         Assert.InRange(du.curLife, 248, 252);
         Assert.Equal(du.curLife / 300, du.healthbar.transform.localScale.x, 3);
@@ -61,7 +54,7 @@ public class PlayerTests : SceneTest
         Assert.Equal(1, du.healthbar.transform.localScale.x);
 
         boss.SetActive(false);
-        Toucher("enemy", 30);
+        Toucher("enemy", "enemy", 30);
         Engine.Run(6.1f);
         Assert.True(du.curLife <= 0);
         Assert.Equal("dieduterte", du.GetComponent<Animator>().currentState);
@@ -84,7 +77,7 @@ public class PlayerTests : SceneTest
     public void APickedShieldSpawnsAndTurnsThePlayersColliderOffForTenSeconds()
     {
         var du = Player(null, 30);
-        Toucher("enemy", 30);
+        Toucher("enemy", "enemy", 30);
         Engine.Step();
         du.pickShieldActive = true;
         Engine.Step();
