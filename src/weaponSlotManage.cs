@@ -159,7 +159,6 @@ public class weaponSlotManage : MonoBehaviour
         #endregion
 
 
-
     }
 
     /// <summary>
