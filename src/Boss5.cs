@@ -149,10 +149,11 @@ public class boss5 : MonoBehaviour
     }
 
         /// <summary>
-        /// Any collider leaving the trigger resumes movement and restores the walking animation.
+        /// The player leaving resumes movement and restores the walking animation while the boss is alive.
         /// </summary>
         void OnTriggerExit2D(Collider2D enemwalk)
     {
+        if (enemwalk.gameObject.tag != "Player" || !pol.enabled) return;
         hitPlayer = false;
         anim.Play("boss5Anim");
 

@@ -112,6 +112,7 @@ public class Du30main : MonoBehaviour
 
         if (curLife <= 0)
         {
+            stopWalk();
             StartCoroutine("diedslow");
         }
 	}

@@ -1341,13 +1341,14 @@ public class UpgradeButton : MonoBehaviour
                 PlayerPrefs.SetInt("DknowSave", knowDamageCount[i]);
             }
             //--KG--
-            for (int i = 0; i < 5; i++)
+            for (int i = 0; i < 1; i++)
             {
                 PlayerPrefs.SetInt("DknowSave", knowDamageCount[i]);
                 if (knowDamageCount[i] == 1)
                 {
                     Dknow1.SetActive(true);
-                    // The reduction happens on levels 1 (-1) and 4 (-2) for each matching pass.
+                    // The reduction happens on levels 1 (-1) and 4 (-2), once a purchase, so only the
+                    // first of the equal slots is read.
                     // The result is stored as a float under "addictMinus", so whatever reads that
                     // key must use GetFloat.
                     addictSciprt.Curhealth -= 1;

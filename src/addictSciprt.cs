@@ -1,14 +1,12 @@
 using UnityEngine;
-/// <summary>
-/// Curhealth is static, so every addict shares one health pool.
-/// </summary>
 public class addictSciprt : MonoBehaviour {
     private float speed = 5f;
     public float Maxhealth = 100f;
     /// <summary>
-    /// Static field: each new addict resets it in Start and each hit lowers it for all of them.
+    /// Lowered by the KG damage upgrade in UpgradeButton; each addict keeps its own health below.
     /// </summary>
     public static float Curhealth;
+    private float health;
 
     public GameObject healthbar;
     public GameObject heart;
@@ -24,8 +22,7 @@ public class addictSciprt : MonoBehaviour {
 
     // Use this for initialization
     void Start () {
-        // Refilling the shared health here also heals any addict already on screen.
-        Curhealth = Maxhealth;
+        health = Maxhealth;
 
 
         pol = GetComponent<PolygonCollider2D>();
@@ -59,10 +56,10 @@ public class addictSciprt : MonoBehaviour {
     void DicreseHealth()
     {
         // Each hit takes 5; with Maxhealth 100 it takes 20 hits to reach 0.
-        Curhealth -= 5;
+        health -= 5;
         // Example: 60/100 gives a bar x scale of 0.6; a negative value would flip the bar, so
         // callers clamp at 0.
-        float gertingPlayerIntoHealth = Curhealth / Maxhealth;
+        float gertingPlayerIntoHealth = health / Maxhealth;
         setHealth(gertingPlayerIntoHealth);
 
     }
@@ -77,9 +74,9 @@ public class addictSciprt : MonoBehaviour {
             DicreseHealth();
 
             // The collider is disabled below, so after death no more bullets reach this check.
-            if(Curhealth<=0)
+            if(health<=0)
             {
-                Curhealth = 0;
+                health = 0;
                 anim.Play("dedAnim");
                 pol.enabled = false;
                 hitPlayer = false;
@@ -94,11 +91,12 @@ public class addictSciprt : MonoBehaviour {
         if (other.gameObject.tag == "shotgunbullet")
         {
             DicreseHealth();
-            if (Curhealth <= 0)
+            if (health <= 0)
             {
-                Curhealth = 0;
+                health = 0;
                 anim.Play("dedAnim");
                 pol.enabled = false;
+                hitPlayer = false;
                 sound.PlayOneShot(ded, 2f);
                 Destroy(this.gameObject, destroyBytime);
                 sc.countKill();
@@ -118,10 +116,11 @@ public class addictSciprt : MonoBehaviour {
         }
     }
     /// <summary>
-    /// Any trigger leaving, not only the player, resumes walking.
+    /// The player leaving resumes walking; a bullet leaving or the collider turned off at death does not.
     /// </summary>
     void OnTriggerExit2D(Collider2D enemwalk)
     {
+        if (enemwalk.gameObject.tag != "Player" || !pol.enabled) return;
         hitPlayer = false;
         anim.Play("addictAnim");
     }

@@ -108,7 +108,7 @@ public class boss1 : MonoBehaviour {
                 anim.Play("boss1ded");
                 sound.PlayOneShot(ded, 1f);
                 pol.enabled = false;
-                // Setting hitPlayer keeps the dead boss still, until a trigger exit clears it.
+                // Setting hitPlayer keeps the dead boss still.
                 hitPlayer = true;
                 win = true;
             }
@@ -135,10 +135,11 @@ public class boss1 : MonoBehaviour {
         
     }
     /// <summary>
-    /// Any trigger leaving restores the walk animation, even after death.
+    /// The player leaving restores the walk animation; after death the boss stays still.
     /// </summary>
     void OnTriggerExit2D(Collider2D enemwalk)
     {
+        if (enemwalk.gameObject.tag != "Player" || !pol.enabled) return;
         hitPlayer = false;
         anim.Play("boss1Anim");
     }

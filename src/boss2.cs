@@ -107,7 +107,7 @@ public class boss2 : MonoBehaviour {
                 anim.Play("boss2ded");
                 sound.PlayOneShot(ded, 1f);
                 pol.enabled = false;
-                // Freezes the defeated boss in place until any trigger exit.
+                // Freezes the defeated boss in place.
                 hitPlayer = true;
                 win = true;
             }
@@ -134,10 +134,11 @@ public class boss2 : MonoBehaviour {
 
     }
     /// <summary>
-    /// Any leaving trigger sets the boss walking again, dead or not.
+    /// The player leaving sets the boss walking again while it is alive.
     /// </summary>
     void OnTriggerExit2D(Collider2D enemwalk)
     {
+        if (enemwalk.gameObject.tag != "Player" || !pol.enabled) return;
         hitPlayer = false;
         anim.Play("boss2Anim");
     }

@@ -104,7 +104,7 @@ public class boss3 : MonoBehaviour {
                 anim.Play("boss3ded");
                 sound.PlayOneShot(ded, 1f);
                 pol.enabled = false;
-                // Stops the defeated boss moving until a trigger exit.
+                // Stops the defeated boss moving.
                 hitPlayer = true;
                 win = true;
             }
@@ -130,10 +130,11 @@ public class boss3 : MonoBehaviour {
         
     }
     /// <summary>
-    /// Any leaving trigger restores the walk animation, even after death.
+    /// The player leaving restores the walk animation; after death the boss stays still.
     /// </summary>
     void OnTriggerExit2D(Collider2D enemwalk)
     {
+        if (enemwalk.gameObject.tag != "Player" || !pol.enabled) return;
         hitPlayer = false;
         anim.Play("boss3Anim");
     }

@@ -21,8 +21,8 @@ public class heartScript : MonoBehaviour {
 		
 	}
     /// <summary>
-    /// The collider stays on during the 0.3 second delay, so a second touch can count the heart
-    /// again.
+    /// The collider is turned off at the first touch, so the heart counts once during the 0.3
+    /// second delay.
     /// </summary>
     void OnTriggerEnter2D(Collider2D col)
     {
@@ -31,6 +31,7 @@ public class heartScript : MonoBehaviour {
             // The short delay before Destroy lets the pickup sound start from this object.
             heartsound.Play();
             hph.CountingHearts();
+            GetComponent<Collider2D>().enabled = false;
             Destroy(this.gameObject, timer);
             
         }

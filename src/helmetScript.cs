@@ -2,9 +2,9 @@ using UnityEngine;
 
 public class helmetScript : MonoBehaviour {
     /// <summary>
-    /// Static speed is shared by every helmet, so one stopping at the player stops them all.
+    /// Each helmet's own speed, so one stopping at the player stops only itself.
     /// </summary>
-    public static float speed = 4;
+    public float speed = 4;
     public float Maxhealth; //create the health variable
     public float Curhealth; //Create the currents health variable
 
@@ -35,7 +35,7 @@ public class helmetScript : MonoBehaviour {
     }
     // Update is called once per frame
     void Update () {
-        // Movement uses the shared static speed set by the trigger callbacks and helmetshootgun.
+        // Movement uses this helmet's speed, set by the trigger callbacks and helmetshootgun.
         transform.Translate(new Vector3(1, 0, 0) * speed * Time.deltaTime);
         if (hitPlayer == true)
         {
@@ -89,13 +89,13 @@ public class helmetScript : MonoBehaviour {
                 
                 Debug.Log("zero kana"+ Curhealth);
                 pol.enabled = false;
+                hitPlayer = false;
                 sound.PlayOneShot(ded, 2f);
                 Destroy(this.gameObject, destroyBytime);
                 sc.countKill();
             }
         }
         
-        // Setting the static speed to 0 halts every helmet, not only this one.
         if (other.gameObject.tag == "Player")
         {
             hitPlayer = true;
@@ -107,10 +107,11 @@ public class helmetScript : MonoBehaviour {
         }
     }
     /// <summary>
-    /// Restores the shared speed to 4 for all helmets whenever any trigger leaves this one.
+    /// Restores this helmet's speed to 4 when the player leaves it while it is alive.
     /// </summary>
     void OnTriggerExit2D(Collider2D enemwalk)
     {
+        if (enemwalk.gameObject.tag != "Player" || !pol.enabled) return;
         hitPlayer = false;
         anim.Play("walkhelAnim");
         speed = 4f;

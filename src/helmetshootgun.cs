@@ -17,9 +17,8 @@ public class helmetshootgun : MonoBehaviour {
     // Use this for initialization
     void Awake()
     {
-        // Resets the shared helmet speed when this component wakes, undoing a stop left from an
-        // earlier helmet.
-        helmetScript.speed = 4;
+        // Sets its helmet's speed when this component wakes.
+        helmetanim.GetComponent<helmetScript>().speed = 4;
     }
     void Start () {
         other = helmetanim.GetComponent<Animator>();

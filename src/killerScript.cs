@@ -87,6 +87,7 @@ public class killerScript : MonoBehaviour {
                 anim.Play("dedAnim");
                 sound.PlayOneShot(ded, 1f);
                 pol.enabled = false;
+                hitPlayer = false;
                 Destroy(this.gameObject, destroyBytime);
                 sc.countKill();
                 Instantiate(heart, transform.position, transform.rotation);
@@ -104,10 +105,11 @@ public class killerScript : MonoBehaviour {
         }
     }
     /// <summary>
-    /// Any trigger leaving sets the killer walking again.
+    /// The player leaving sets the killer walking again while it is alive.
     /// </summary>
     void OnTriggerExit2D(Collider2D enemwalk)
     {
+        if (enemwalk.gameObject.tag != "Player" || !pol.enabled) return;
         hitPlayer = false;
         anim.Play("walkkillAnim");
     }

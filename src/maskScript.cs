@@ -16,7 +16,7 @@ public class maskScript : MonoBehaviour {
     private AudioSource sound;
     // Use this for initialization
     void Start () {
-        // Health is per instance here, unlike addict's static value.
+        // Health is per instance here, as in the other enemies.
         Curhealth = Maxhealth;
 
 
@@ -79,6 +79,7 @@ public class maskScript : MonoBehaviour {
                 anim.Play("maskdedAnim");
                 sound.PlayOneShot(ded, 1f);
                 pol.enabled = false;
+                hitPlayer = false;
                 Destroy(this.gameObject, destroyBytime);
                 sc.countKill();
             }
@@ -97,6 +98,7 @@ public class maskScript : MonoBehaviour {
     }
     void OnTriggerExit2D(Collider2D enemwalk)
     {
+        if (enemwalk.gameObject.tag != "Player" || !pol.enabled) return;
         hitPlayer = false;
         anim.Play("walkmaskAnim");
     }

@@ -47,12 +47,17 @@ public class EnemyTests : SceneTest
                 {
                     Shoot(enemy, tag);
                     if (++hits == 1) Assert.Equal(1 - 5f / (hitsToKill * 5), bar.transform.localScale.x, 3);
+                    if (hits > 1) continue;
+                    Engine.Run(0.1f);
+                    Assert.Equal((x, fight), (enemy.transform.position.x, anim.currentState));
                 }
                 Assert.Equal(hitsToKill, hits);
-                Assert.Equal(death, anim.currentState);
                 Assert.Equal((before + 1).ToString(), kills.killTxt.text);
                 Assert.Equal(hearts + (dropsHeart ? 1 : 0), GameObject.FindGameObjectsWithTag("heart").Length);
-                Engine.Run(1.1f);
+                Engine.Run(0.5f);
+                // A helmet's zone plays its walk while the player is inside, dead or not.
+                if (i < 3) Assert.Equal(death, anim.currentState);
+                Engine.Run(0.6f);
                 Assert.Null(GameObject.Find(enemy.name));
             }
 
@@ -63,6 +68,30 @@ public class EnemyTests : SceneTest
             Assert.Equal(2 * (i + 1), kills.kills);
             UnityEngine.Object.Destroy(wall);
         }
+    }
+
+    [Fact]
+    public void EachEnemyKeepsItsOwnHealthAndOnlyTheOneAtThePlayerStops()
+    {
+        Kills();
+        Hearts();
+        Toucher("DUTERTE", "Player", 30);
+        var prefabs = Enemies();
+        var addict = Spawn(prefabs[0], 60);
+        GameObject bar = addict.GetComponent<addictSciprt>().healthbar;
+        Shoot(addict, "bullet");
+        Spawn(prefabs[0], 10);
+        Engine.Step();
+        Shoot(addict, "bullet");
+        Assert.Equal(0.9f, bar.transform.localScale.x, 3);
+
+        var stopped = Spawn(prefabs[3], 40);
+        Engine.Run(3);
+        float x = stopped.transform.position.x;
+        var walker = Spawn(prefabs[3], 70);
+        Engine.Run(1);
+        Assert.Equal(x, stopped.transform.position.x);
+        Assert.InRange(walker.transform.position.x, 65.9f, 66.1f);
     }
 
     [Fact]

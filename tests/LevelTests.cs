@@ -184,5 +184,7 @@ public class LevelTests : SceneTest
         Assert.False(win.activeSelf);
         Engine.Run(1);
         Assert.True(win.activeSelf);
+        Assert.Equal(x, go.transform.position.x);
+        Assert.Equal(bossType.Name + "ded", go.GetComponent<Animator>().currentState);
     }
 }

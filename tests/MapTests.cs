@@ -124,6 +124,7 @@ public class MapTests : SceneTest
         ResetLimits();
         var shop = Shop();
         Engine.Step();
+        float addictHealth = addictSciprt.Curhealth;
         foreach (var p in Purchases)
         {
             var buy = typeof(UpgradeButton).GetMethod(p.buy);
@@ -145,6 +146,7 @@ public class MapTests : SceneTest
             Assert.False(Field(shop, p.button).activeSelf);
             Assert.True(Field(shop, p.max).activeSelf);
         }
+        Assert.Equal(addictHealth - 3, addictSciprt.Curhealth);
     }
 
     [Fact]
