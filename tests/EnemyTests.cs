@@ -46,8 +46,8 @@ public class EnemyTests : SceneTest
                 while (kills.kills == before && hits < 50)
                 {
                     Shoot(enemy, tag);
-                    if (++hits == 1) Assert.Equal(1 - 5f / (hitsToKill * 5), bar.transform.localScale.x, 3);
-                    if (hits > 1) continue;
+                    if (++hits > 1) continue;
+                    Assert.Equal(1 - 5f / (hitsToKill * 5), bar.transform.localScale.x, 3);
                     Engine.Run(0.1f);
                     Assert.Equal((x, fight), (enemy.transform.position.x, anim.currentState));
                 }
